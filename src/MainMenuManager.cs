@@ -17,13 +17,13 @@ public class MainMenuManager : MonoBehaviour {
 		// scene state.
 		if (PlayerPrefs.GetInt ("sound") == 1) {
 			AudioListener.pause=false;
-			SoundOn1.SetActive(true);
-			SoundOff1.SetActive(false);
+			SoundOn1.SetActive(false);
+			SoundOff1.SetActive(true);
 		}
 		if (PlayerPrefs.GetInt ("sound") == 2) {
 			AudioListener.pause=true;
-			SoundOn1.SetActive(false);
-			SoundOff1.SetActive(true);
+			SoundOn1.SetActive(true);
+			SoundOff1.SetActive(false);
 		}
 
 	}
