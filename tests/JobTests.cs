@@ -43,6 +43,12 @@ public class JobTests : IDisposable {
 	{
 		return output.ToString ().Split ('\n').Count (l => l.Trim () == line);
 	}
+	static void ThroughLoading (int index)
+	{
+		Assert.Equal ("LoadingScene", Application.loadedLevelName);
+		Run ("wait 180");
+		Assert.Equal (index, Application.loadedLevel);
+	}
 	static void ToLevel01 ()
 	{
 		Run ("play", "NextScene", "CareerMode", "level01", "wait 180");
@@ -157,9 +163,7 @@ public class JobTests : IDisposable {
 		Assert.Equal ("GameMode", Application.loadedLevelName);
 		Program.Boot ();
 		Run ("play", "Back");
-		Assert.Equal ("LoadingScene", Application.loadedLevelName);
-		Run ("wait 180");
-		Assert.Equal (0, Application.loadedLevel);
+		ThroughLoading (0);
 	}
 
 	[Fact]
@@ -168,8 +172,8 @@ public class JobTests : IDisposable {
 		Run ("play", "NextScene", "CareerMode");
 		Assert.Equal ("LevelSelection", Application.loadedLevelName);
 		Run ("Back", "wait 180", "play", "NextScene", "Back");
-		Assert.Equal ("LoadingScene", Application.loadedLevelName);
-		Run ("wait 180", "play", "NextScene", "FreeRide");
+		ThroughLoading (0);
+		Run ("play", "NextScene", "FreeRide");
 		Assert.Equal ("FreeMode", Application.loadedLevelName);
 	}
 
@@ -186,8 +190,8 @@ public class JobTests : IDisposable {
 		PlayerPrefs.SetInt ("L7", 1);
 		Run ("wait 1");
 		Assert.False (Shown ("level08L"));
-		Run ("level08", "wait 180");
-		Assert.Equal (12, Application.loadedLevel);
+		Run ("level08");
+		ThroughLoading (12);
 	}
 
 	[Fact]
@@ -273,14 +277,10 @@ public class JobTests : IDisposable {
 		Assert.Equal ("Scene 01", Application.loadedLevelName);
 		Assert.False (Shown ("FailPanel"));
 		Run ("MainMenu");
-		Assert.Equal ("LoadingScene", Application.loadedLevelName);
-		Run ("wait 180");
-		Assert.Equal (0, Application.loadedLevel);
+		ThroughLoading (0);
 		ToLevel01 ();
 		Run ("Next");
-		Assert.Equal ("LoadingScene", Application.loadedLevelName);
-		Run ("wait 180");
-		Assert.Equal (4, Application.loadedLevel);
+		ThroughLoading (4);
 	}
 
 	[Fact]
