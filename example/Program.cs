@@ -49,8 +49,7 @@ public static class Program {
 			Engine.Frame (() => car.GetComponent<PlayerManager> ().OnTriggerEnter (trigger));
 			return;
 		}
-		var button = Engine.Objects.Where (o => o.activeSelf).SelectMany (o => o.GetComponents<MonoBehaviour> ())
-			.Select (b => (b, m: b.GetType ().GetMethod (line, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly, Type.EmptyTypes)))
+		var button = Engine.Live ().Select (b => (b, m: b.GetType ().GetMethod (line, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly, Type.EmptyTypes)))
 			.FirstOrDefault (p => p.m != null);
 		if (button.m == null) {
 			Console.WriteLine ("no button or command '" + line + "' here");

@@ -49,7 +49,10 @@ namespace UnityEngine {
 			foreach (var b in Live ().Where (l => l.started).ToList ())
 				Call (b, "Update");
 		}
-		static IEnumerable<MonoBehaviour> Live ()
+		/// <summary>
+		/// The behaviours on the live scene's active objects.
+		/// </summary>
+		public static IEnumerable<MonoBehaviour> Live ()
 		{
 			return Objects.ToList ().Where (o => o.activeSelf).SelectMany (o => o.GetComponents<MonoBehaviour> ());
 		}
